@@ -277,11 +277,10 @@ namespace WebPlayer
 
         private static void Star(int id, float x)
         {
-            GameObject star = Place("Estrella" + id, x, 0.5f, 0.032f, 0.032f, "Estrella");
-            Visible(star);
+            GameObject star = Sensor(Place("Estrella" + id, x, 0.5f, 0.1f, 0.1f, "Estrella"), false);
             SphereCollider pickup = star.AddComponent<SphereCollider>();
             pickup.isTrigger = true;
-            pickup.radius = 10;
+            pickup.radius = 5;
             Script<Estrella>(star, "").idEstrella = id;
         }
 
@@ -338,11 +337,14 @@ namespace WebPlayer
             return target;
         }
 
-        /// <summary>A visible trigger with its own sound.</summary>
-        private static GameObject Sensor(GameObject target)
+        /// <summary>A visible trigger, a box unless said otherwise, with its own sound.</summary>
+        private static GameObject Sensor(GameObject target, bool box = true)
         {
             Visible(target);
-            target.AddComponent<BoxCollider>().isTrigger = true;
+            if (box)
+            {
+                target.AddComponent<BoxCollider>().isTrigger = true;
+            }
             target.AddComponent<AudioSource>().clip = new AudioClip("sonido" + target.name, 1f);
             return target;
         }

@@ -1,0 +1,54 @@
+using System.IO;
+using UnityEngine;
+using WebPlayer;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts a WebPlayer scene on a new clock with no saved keys, and drives it as the host does.</summary>
+static class Juego
+{
+    public static void Start(string scene, System.Action beforeAwake = null)
+    {
+        Scenes.Register();
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        Host.SceneBuilt = beforeAwake;
+        Host.LoadLevel(Host.SceneIndex(scene));
+        Host.SceneBuilt = null;
+    }
+
+    public static void Seconds(float seconds)
+    {
+        for (int frame = (int)System.Math.Round(seconds * 60); frame > 0; frame--)
+        {
+            Host.Step();
+        }
+    }
+
+    public static void Click(string name)
+    {
+        Assert.True(Program.Click(name, TextWriter.Null), "nothing drawn shows " + name);
+    }
+
+    public static T Get<T>(string name) where T : Component
+    {
+        return Host.Find(name).GetComponent<T>();
+    }
+
+    public static void Put(string name, float x, float y)
+    {
+        Transform moved = Host.Find(name).transform;
+        moved.position = new Vector3(x, y, moved.position.z);
+    }
+
+    public static bool Shows(string content)
+    {
+        return Host.Drawn.Exists(c => c.content == content || c.background == content);
+    }
+
+    public static void NoErrors()
+    {
+        Assert.DoesNotContain(Host.Log, line => line.StartsWith("exception") || line.StartsWith("error"));
+    }
+}
