@@ -104,10 +104,9 @@ namespace WebPlayer
         /// </summary>
         public static bool Click(string name, TextWriter output)
         {
-            Rect screen = new Rect(0, 0, Screen.width, Screen.height);
             Host.Control chosen = Host.Drawn
                 .Where(c => c.content == name || c.background == name || c.style == name)
-                .OrderBy(c => screen.Contains(c.rect.center) ? 0 : 1)
+                .OrderBy(c => OnScreen(c) ? 0 : 1)
                 .ThenBy(c => c.kind == "box" || c.kind == "label" ? 1 : 0)
                 .FirstOrDefault();
             if (chosen == null)
@@ -119,6 +118,13 @@ namespace WebPlayer
             Host.Click(chosen.rect.center);
             Host.Step();
             return true;
+        }
+
+        /// <summary>A control with an area whose centre is on the screen.</summary>
+        public static bool OnScreen(Host.Control control)
+        {
+            return control.rect.width > 0 && control.rect.height > 0
+                && new Rect(0, 0, Screen.width, Screen.height).Contains(control.rect.center);
         }
 
         private static void Put(string name, float x, float y, TextWriter output)

@@ -26,6 +26,15 @@ static class Juego
         }
     }
 
+    /// <summary>Level 1, or the level named, with sound on, once the player has spawned.</summary>
+    public static Nivel StartLevel(string level = "Nivel01")
+    {
+        Start(level);
+        PlayerPrefs.SetInt("SoundOn", 1);
+        Seconds(0.3f);
+        return Get<Nivel>(level);
+    }
+
     public static void Click(string name)
     {
         Assert.True(Program.Click(name, TextWriter.Null), "nothing drawn shows " + name);
@@ -40,6 +49,13 @@ static class Juego
     {
         Transform moved = Host.Find(name).transform;
         moved.position = new Vector3(x, y, moved.position.z);
+    }
+
+    /// <summary>Moves the player there and runs the two frames in which triggers answer.</summary>
+    public static void Touch(float x, float y = 0.5f)
+    {
+        Put("Jugador", x, y);
+        Seconds(2 / 60f);
     }
 
     public static bool Shows(string content)
