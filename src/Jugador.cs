@@ -240,6 +240,14 @@ public class Jugador : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Sent by the green zone: true while the player stays in it, false when it leaves.
+    /// </summary>
+    void IsJumping(bool aValue)
+    {
+        characterMotor.jumping.enabled = aValue;
+    }
+
     void Morir()
     {
         // Set before the coroutine so later HacerDanio calls in the same frame do nothing.

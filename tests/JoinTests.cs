@@ -1,0 +1,26 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The four parts of the scripts that nothing joined, each on WebPlayer's level scene.</summary>
+public class JoinTests
+{
+    [Fact]
+    public void GreenZoneEnablesJumpingWhileInsideAndDisablesItOnLeaving()
+    {
+        Juego.StartLevel();
+        CharacterMotor motor = Juego.Get<CharacterMotor>("Jugador");
+        Light light = Juego.Get<Light>("LuzZonaVerde");
+
+        Juego.Touch(16);
+        Juego.Seconds(0.3f);
+        Assert.True(motor.jumping.enabled);
+        Assert.Equal(0.5f, light.intensity, 3);
+        Assert.Contains("sound: sonidoSensorZonaVerde on SensorZonaVerde", Host.Log);
+
+        Juego.Touch(13.5f);
+        Juego.Seconds(0.3f);
+        Assert.False(motor.jumping.enabled);
+        Assert.Equal(0f, light.intensity, 3);
+        Juego.NoErrors();
+    }
+}
