@@ -21,4 +21,9 @@ public class TestRobotMalo : MonoBehaviour {
 		}
 		
 	}
+	
+	// Sent by TestSalir when the player touches the robot: it starts its path again.
+	void RegresarRobotMaloOrigen(){
+		porcentajeActual = 0;
+	}
 }

@@ -23,4 +23,20 @@ public class JoinTests
         Assert.Equal(0f, light.intensity, 3);
         Juego.NoErrors();
     }
+
+    [Fact]
+    public void BadRobotTouchingThePlayerGoesBackToItsPathsFirstNode()
+    {
+        Juego.StartLevel();
+        Transform robot = Host.Find("RobotMalo").transform;
+        Juego.Seconds(3f);
+        Assert.InRange(robot.position.x, 63.5f, 64f);
+
+        Juego.Touch(robot.position.x);
+
+        Assert.Equal(62f, robot.position.x, 1);
+        Assert.Equal(0.5f, robot.position.y, 3);
+        Assert.True(Juego.Get<TestRobotMalo>("RobotMalo").porcentajeActual < 0.01f);
+        Juego.NoErrors();
+    }
 }
