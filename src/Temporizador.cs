@@ -15,9 +15,7 @@ public class Temporizador : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	
-	
-	
+		IniciarTemporizador();
 	}
 	
 	// Update is called once per frame

@@ -39,4 +39,21 @@ public class JoinTests
         Assert.True(Juego.Get<TestRobotMalo>("RobotMalo").porcentajeActual < 0.01f);
         Juego.NoErrors();
     }
+
+    [Fact]
+    public void CountdownShowsEachDigitAsATextureOffsetAndStopsAtZero()
+    {
+        Juego.Start("Nivel01");
+        string[] digits = { "aMinutos", "bMinutos", "aSegundos", "bSegundos" };
+
+        Juego.Seconds(74.5f);
+        Assert.Equal(new[] { 0f, 0.1f, 0.1f, 0.5f }, System.Array.ConvertAll(digits, Offset));
+        Juego.Seconds(80f);
+        Assert.Equal(new[] { 0f, 0f, 0f, 0f }, System.Array.ConvertAll(digits, Offset));
+    }
+
+    static float Offset(string digit)
+    {
+        return (float)System.Math.Round(Juego.Get<Renderer>(digit).material.mainTextureOffset.x, 3);
+    }
 }
