@@ -86,7 +86,14 @@ public class TriggerAplastador : MonoBehaviour {
 		
 	}
 	
-	void OnTriggerEnter(Collider other){}
+	void OnTriggerEnter(Collider other){
+		// Kills only while the crusher moves down (2) or before its first leg (0), the same test
+		// that Aplastadores.Update uses.
+		direccionAnimacion = componenteAplastador.DevolverDireccionAnimacion();
+		if(other.tag == "Player" && (direccionAnimacion == 2 || direccionAnimacion == 0)){
+			StartCoroutine("EjecutarExplosionJugador",other);
+		}
+	}
 
 	// Update is called once per frame
 	void Update () {

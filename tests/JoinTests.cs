@@ -56,4 +56,39 @@ public class JoinTests
     {
         return (float)System.Math.Round(Juego.Get<Renderer>(digit).material.mainTextureOffset.x, 3);
     }
+
+    /// <summary>Runs frames until the crusher goes down below, or up above, that height.</summary>
+    static void WaitForCrusher(bool down, float height)
+    {
+        Transform crusher = Host.Find("Aplastador").transform;
+        Aplastadores moving = crusher.GetComponent<Aplastadores>();
+        while (down ? moving.direccionAnimacion == 1 || crusher.position.y > height
+                    : moving.direccionAnimacion != 1 || crusher.position.y < height)
+        {
+            Host.Step();
+        }
+    }
+
+    [Fact]
+    public void CrusherTriggerKillsOnTheWayDownAndSparesOnTheWayUp()
+    {
+        Juego.StartLevel();
+        Juego.Touch(6);
+
+        WaitForCrusher(true, 2.4f);
+        Juego.Touch(31);
+        Assert.False(Juego.Get<Renderer>("Jugador").enabled);
+        Assert.True(Host.Find("Aplastador").transform.position.y > 2f);
+        Juego.Seconds(0.4f);
+        Assert.Equal(new Vector3(6, 0.5f, 0), Host.Find("Jugador").transform.position);
+        Assert.True(Juego.Get<Renderer>("Jugador").enabled);
+
+        WaitForCrusher(false, 1.8f);
+        int deaths = Host.Log.FindAll(line => line == "sound: sonidoMorir").Count;
+        Juego.Touch(31);
+        Juego.Seconds(0.5f);
+        Assert.Equal(31f, Host.Find("Jugador").transform.position.x);
+        Assert.True(Juego.Get<Renderer>("Jugador").enabled);
+        Assert.Equal(deaths, Host.Log.FindAll(line => line == "sound: sonidoMorir").Count);
+    }
 }
