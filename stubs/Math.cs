@@ -96,8 +96,8 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public float xMin { get { return x; } set { float oldMax = xMax; x = value; width = oldMax - x; } }
-        public float yMin { get { return y; } set { float oldMax = yMax; y = value; height = oldMax - y; } }
+        public float xMin { get { return x; } }
+        public float yMin { get { return y; } }
         public float xMax { get { return x + width; } set { width = value - x; } }
         public float yMax { get { return y + height; } set { height = value - y; } }
 
@@ -133,8 +133,6 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
-
         public static Color white { get { return new Color(1, 1, 1, 1); } }
 
         public override string ToString()
@@ -155,7 +153,6 @@ namespace UnityEngine
             extents = size * 0.5f;
         }
 
-        public Vector3 size { get { return extents * 2f; } }
         public Vector3 min { get { return center - extents; } }
         public Vector3 max { get { return center + extents; } }
 
@@ -181,8 +178,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-
         public static float Clamp01(float value)
         {
             return value < 0f ? 0f : value > 1f ? 1f : value;
