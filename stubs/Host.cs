@@ -126,6 +126,7 @@ namespace UnityEngine
             frameDelta = FrameTime * Time.timeScale;
             gameTime += frameDelta;
             RunStarts();
+            // No fixed step while the time scale is 0: game time does not advance.
             if (frameDelta > 0)
             {
                 Call("FixedUpdate");
