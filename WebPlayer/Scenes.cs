@@ -372,13 +372,18 @@ namespace WebPlayer
         }
 
         /// <summary>
-        /// Adds the script and gives every empty asset field a placeholder named after it: textures
+        /// Adds the script, applies the settings, then gives every asset field still empty a
+        /// placeholder named after it: textures
         /// take the size of the first group ("WxH name name ...; ...") that names them, else the size
         /// of a group that names none; effect prefabs last one second.
         /// </summary>
         private static T Script<T>(GameObject target, string sizes, Action<T> settings = null) where T : MonoBehaviour
         {
             T script = target.AddComponent<T>();
+            if (settings != null)
+            {
+                settings(script);
+            }
             foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 if (field.GetValue(script) != null)
@@ -396,10 +401,6 @@ namespace WebPlayer
                     : type == typeof(GameObject) && field.Name.EndsWith("GO") ? Effect(field.Name, 1f)
                     : (object)null;
                 field.SetValue(script, placeholder);
-            }
-            if (settings != null)
-            {
-                settings(script);
             }
             return script;
         }
