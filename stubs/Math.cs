@@ -99,7 +99,7 @@ namespace UnityEngine
         public float xMin { get { return x; } }
         public float yMin { get { return y; } }
         public float xMax { get { return x + width; } set { width = value - x; } }
-        public float yMax { get { return y + height; } set { height = value - y; } }
+        public float yMax { get { return y + height; } }
 
         public Vector2 center
         {
