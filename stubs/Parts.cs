@@ -35,7 +35,7 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return name + " " + color;
+            return name + " " + color + " offset " + mainTextureOffset;
         }
     }
 
