@@ -99,19 +99,18 @@ namespace WebPlayer
 
         /// <summary>
         /// Clicks the centre of the control drawn last frame that shows the texture, style or text NAME,
-        /// or whose button background is NAME, preferring one on screen and a button or toggle, then runs
-        /// the frame that takes the click.
+        /// or whose button background is NAME, whose centre is on the screen, preferring a button or toggle,
+        /// then runs the frame that takes the click.
         /// </summary>
         public static bool Click(string name, TextWriter output)
         {
             Host.Control chosen = Host.Drawn
-                .Where(c => c.content == name || c.background == name || c.style == name)
-                .OrderBy(c => OnScreen(c) ? 0 : 1)
-                .ThenBy(c => c.kind == "box" || c.kind == "label" ? 1 : 0)
+                .Where(c => (c.content == name || c.background == name || c.style == name) && OnScreen(c))
+                .OrderBy(c => c.kind == "box" || c.kind == "label" ? 1 : 0)
                 .FirstOrDefault();
             if (chosen == null)
             {
-                output.WriteLine("nothing drawn shows " + name);
+                output.WriteLine("nothing on the screen shows " + name);
                 return false;
             }
             output.WriteLine("click " + name + " at " + chosen.rect.center);

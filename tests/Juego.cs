@@ -37,7 +37,7 @@ static class Juego
 
     public static void Click(string name)
     {
-        Assert.True(Program.Click(name, TextWriter.Null), "nothing drawn shows " + name);
+        Assert.True(Program.Click(name, TextWriter.Null), "nothing on the screen shows " + name);
     }
 
     public static T Get<T>(string name) where T : Component
