@@ -65,7 +65,11 @@ namespace WebPlayer
         private static void MenuPrincipal()
         {
             GameObject menu = Place("MenuPrincipal", 0, 0);
-            menu.AddComponent<AudioSource>().clip = new AudioClip("musicaMenu", 60f);
+            // The menu's music plays from the scene's load, looping; MenuPrincipal mutes it by its volume.
+            AudioSource musica = menu.AddComponent<AudioSource>();
+            musica.clip = new AudioClip("musicaMenu", 60f);
+            musica.loop = true;
+            musica.Play();
             Script<MenuPrincipal>(menu,
                 "300x120 iBot; 200x50 jugar jugarON masJuegos masJuegosON acercaDe acercaDeON resetearJuego resetearJuegoON;"
                 + " 200x80 sponsorLogo; 40x40 soundOFF musicOFF soundON musicON; 300x80 wantDelete; 120x40 yes no yesOn NoOn;"
