@@ -19,7 +19,7 @@ public class ComportamientoBala : MonoBehaviour {
 	void FixedUpdate () {
 		if (balaInicializada) {
 			
-			transform.Translate(direccionMovimiento * velocidad * Time.deltaTime);
+			transform.Translate(direccionMovimiento * velocidad * Time.deltaTime, Space.World);
 			
 			// The bullet is destroyed once its straight-line distance from where it started passes
 			// distanciaMaxima.

@@ -497,7 +497,7 @@ namespace UnityEngine
         /// engine serialises them: an engine part's whole state, a script's public fields, with
         /// references inside the copied hierarchy pointed at the copies and materials duplicated.
         /// </summary>
-        internal static GameObject Clone(GameObject original, Vector3? position)
+        internal static GameObject Clone(GameObject original, Vector3? position, Quaternion? rotation = null)
         {
             Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
             List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
@@ -508,6 +508,7 @@ namespace UnityEngine
                 CopyFields(pair.Key, pair.Value, copies);
             }
             copy.transform.position = position ?? original.transform.position;
+            copy.transform.rotation = rotation ?? copy.transform.rotation;
             foreach (KeyValuePair<Component, Component> pair in pairs)
             {
                 MonoBehaviour behaviour = pair.Value as MonoBehaviour;
@@ -526,6 +527,7 @@ namespace UnityEngine
             copy.layer = original.layer;
             copy.active = original.active;
             copy.transform.localScale = original.transform.localScale;
+            copy.transform.rotation = original.transform.rotation;
             copies[original] = copy;
             copies[original.transform] = copy.transform;
             foreach (Component component in original.components)

@@ -73,12 +73,61 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Rotations are not simulated: every object keeps the identity rotation.</summary>
+    /// <summary>A rotation as a unit quaternion. Euler turns by degrees about z, then x, then y, as the engine does.</summary>
     public struct Quaternion
     {
-        public static Quaternion identity { get { return new Quaternion(); } }
+        public float x;
+        public float y;
+        public float z;
+        public float w;
 
-        public override string ToString() { return "identity"; }
+        public Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            return Product(Product(Turn(0, 1, 0, y), Turn(1, 0, 0, x)), Turn(0, 0, 1, z));
+        }
+
+        public static Vector3 operator *(Quaternion rotation, Vector3 point)
+        {
+            Vector3 axis = new Vector3(rotation.x, rotation.y, rotation.z);
+            Vector3 twice = Cross(axis, point) * 2f;
+            return point + twice * rotation.w + Cross(axis, twice);
+        }
+
+        private static Quaternion Turn(float x, float y, float z, float degrees)
+        {
+            double half = degrees * Math.PI / 360;
+            float sine = (float)Math.Sin(half);
+            return new Quaternion(x * sine, y * sine, z * sine, (float)Math.Cos(half));
+        }
+
+        private static Quaternion Product(Quaternion a, Quaternion b)
+        {
+            return new Quaternion(
+                a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+                a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
+                a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
+                a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+        }
+
+        private static Vector3 Cross(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", x, y, z, w);
+        }
     }
 
     public struct Rect

@@ -26,7 +26,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Host.Clone((GameObject)original, position);
+            return Host.Clone((GameObject)original, position, rotation);
         }
 
         /// <summary>Removes the object at the end of this frame.</summary>
@@ -277,9 +277,17 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Whether Translate moves along the world's axes or the object's own.</summary>
+    public enum Space
+    {
+        World,
+        Self
+    }
+
     /// <summary>
-    /// Position and scale in a parent chain; rotations stay at identity. A child's world position is
-    /// its parent's position plus its local position times the parent's world scale.
+    /// Position and scale in a parent chain. A child's world position is its parent's position plus
+    /// its local position times the parent's world scale. A rotation turns the object's own axes
+    /// (right, Translate, TransformDirection) but not its children.
     /// </summary>
     public sealed class Transform : Component
     {
@@ -300,13 +308,9 @@ namespace UnityEngine
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
         }
 
-        public Quaternion rotation
-        {
-            get { return Quaternion.identity; }
-            set { }
-        }
+        public Quaternion rotation { get; set; } = Quaternion.identity;
 
-        public Vector3 right { get { return Vector3.right; } }
+        public Vector3 right { get { return rotation * Vector3.right; } }
 
         /// <summary>Setting the parent keeps the world position and world scale.</summary>
         public Transform parent
@@ -344,12 +348,17 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation)
         {
-            position = position + translation;
+            Translate(translation, Space.Self);
+        }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            position = position + (relativeTo == Space.Self ? rotation * translation : translation);
         }
 
         public Vector3 TransformDirection(Vector3 direction)
         {
-            return direction;
+            return rotation * direction;
         }
 
         internal void Detach()

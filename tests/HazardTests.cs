@@ -110,4 +110,15 @@ public class HazardTests
         Juego.Seconds(1f);
         Assert.Equal(1, CountNamed("balasMolde(Clone)"));
     }
+
+    [Fact]
+    public void TurretTurnedAboutItsViewAxisFiresAlongItsOwnRight()
+    {
+        Juego.Start("Nivel01", () => Host.Find("Torreta").transform.rotation = Quaternion.Euler(0, 0, 90));
+
+        Juego.Seconds(1f);
+        Vector3 first = Host.Find("balasMolde(Clone)").transform.position;
+        Assert.Equal(55f, first.x, 3);
+        Assert.InRange(first.y, 4.2f, 5.2f);
+    }
 }
