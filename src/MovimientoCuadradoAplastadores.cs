@@ -114,9 +114,9 @@ public class MovimientoCuadradoAplastadores : MonoBehaviour {
 			EmpezarAnimacionCuatro(puntoCuatro);
 		}else{
 			EmpezarAnimacionUnoReversa(puntoUno);
-			EmpezarAnimacionDosReversa(puntoDos);
+			EmpezarAnimacionCuatroReversa(puntoDos);
 			EmpezarAnimacionTresReversa(puntoTres);
-			EmpezarAnimacionCuatroReversa(puntoCuatro);
+			EmpezarAnimacionDosReversa(puntoCuatro);
 		}
 			
 	}

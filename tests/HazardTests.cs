@@ -97,6 +97,20 @@ public class HazardTests
     }
 
     [Fact]
+    public void SquareRightToLeftOffSendsEachPointToThePreviousCorner()
+    {
+        Juego.Start("Nivel01", () => Juego.Get<MovimientoCuadradoAplastadores>("CuadradoAplastadores").derechaAIzquierda = false);
+        string[] points = { "PuntoUno", "PuntoDos", "PuntoTres", "PuntoCuatro" };
+        Vector3[] corners = Array.ConvertAll(points, name => Host.Find(name).transform.position);
+
+        Juego.Seconds(1.55f);
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.Equal(corners[(i + 3) % 4], Host.Find(points[i]).transform.position);
+        }
+    }
+
+    [Fact]
     public void TurretFiresBurstsThenCoolsDownAndBulletsDieFarAway()
     {
         Juego.Start("Nivel01");
