@@ -120,7 +120,7 @@ public class MuerteCuchillas : MonoBehaviour {
 					StartCoroutine(EjecutarExplosionJugador());
 				}
 				//Se va para la izquierda
-				if(jugadorAplastado.DevolverTagIzquierda() == "ColisionesEscenarios" && !other.GetComponent<MovimientoPlataforma>().DevolverEsDerecha()){
+				if(jugadorAplastado.DevolverTagIzquierda() == "ColisionesEscenarios" && !other.GetComponent<MovimientoPlataforma>().DevolverEsDerecha() && !other.GetComponent<MovimientoPlataforma>().esVertical){
 					StartCoroutine(EjecutarExplosionJugador());
 				}
 			}else{

@@ -179,6 +179,20 @@ public class LevelTests
     }
 
     [Fact]
+    public void VerticalPlatformBesideThePlayerWithAWallOnItsLeftDoesNotKill()
+    {
+        Juego.StartLevel();
+        Juego.Seconds(3f);
+        Juego.Put("Pared", 42, 1.5f);
+
+        Juego.Touch(42.65f, 1.1f);
+        Juego.Seconds(1f);
+
+        Assert.DoesNotContain("sound: sonidoMorir", Host.Log);
+        Assert.True(Juego.Get<Renderer>("Jugador").enabled);
+    }
+
+    [Fact]
     public void JumpHeightTriggerSetsTheMotorsBaseHeight()
     {
         Juego.StartLevel();
