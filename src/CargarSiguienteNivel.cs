@@ -131,21 +131,21 @@ public class CargarSiguienteNivel : MonoBehaviour {
 	/// reapplied because changing the size alone would grow it from the top-left corner.
 	/// </summary>
 	public void MostrarPuntoTresRect(float factorEscala) {
-		this.pointThreeRect.center = pointThreeCenter;
 		this.pointThreeRect.width = factorEscala;
 		this.pointThreeRect.height = factorEscala;
+		this.pointThreeRect.center = pointThreeCenter;
 	}
 	
 	public void MostrarPuntoDosRect(float factorEscala) {
-		this.pointTwoRect.center = pointTwoCenter;
 		this.pointTwoRect.width = factorEscala;
 		this.pointTwoRect.height = factorEscala;
+		this.pointTwoRect.center = pointTwoCenter;
 	}
 	
 	public void MostrarPuntoUnoRect(float factorEscala) {
-		this.pointOneRect.center = pointOneCenter;
 		this.pointOneRect.width = factorEscala;
 		this.pointOneRect.height = factorEscala;
+		this.pointOneRect.center = pointOneCenter;
 	}
 	
 	/// <summary>
