@@ -64,6 +64,7 @@ public class JugadorSobreRojo : MonoBehaviour
         {
             iTween.ValueTo(gameObject,iTween.Hash("to",0.0f,"from",1.0f,"time",0.25f,"easetype","easeInOutSine","onupdate","InterpolarLuz"));
             audio.Stop();
+            coolDown = 0f;
         }
     }
 
