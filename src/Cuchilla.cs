@@ -88,9 +88,10 @@ public class Cuchilla : MonoBehaviour {
 	}
 	// colisiona con el jugador
 	void OnTriggerEnter(Collider other){
-		if (other.tag == "Player") {
-			// Each contact starts a new death sequence; nothing here stops a second one from
-			// starting during a running one.
+		if (other.tag == "Player" && !componenteJugador.isDead) {
+			// The player counts as dead until the death event respawns it, so a second blade, or
+			// this one touching again, starts no second death sequence.
+			componenteJugador.isDead = true;
 			StartCoroutine ("EjecutarExplosionJugador",other);
 		}
 	}
