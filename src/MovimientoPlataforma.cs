@@ -122,7 +122,7 @@ public class MovimientoPlataforma : MonoBehaviour {
 		}
 		
 		//Aliquita para quitar el fastidio que sale del iTween
-		if(tiempoAnimacion!=0 && tiempoEspera!=0){
+		if(tiempoAnimacion!=0){
 			if(esVertical){
 				iTween.MoveTo(this.gameObject, iTween.Hash("y", puntoLlegada.transform.position.y,
 				                                           "easeType", TipoAnimacionCadena(tipoAnimacion), "loopType", "pingPong", "delay", tiempoEspera, "time",tiempoAnimacion,"oncomplete","AnimacionTerminada"
