@@ -10,7 +10,6 @@ namespace WebPlayer
 {
     public static class Scenes
     {
-        public const int FirstLevel = 3;
         public const int LastLevel = 18;
 
         public static void Register()
@@ -403,7 +402,7 @@ namespace WebPlayer
                     : type == typeof(Material) ? new Material { name = field.Name }
                     : type == typeof(ParticleEmitter) ? Host.NewPrefab(field.Name).AddComponent<ParticleEmitter>()
                     : type == typeof(GameObject) && field.Name.EndsWith("GO") ? Effect(field.Name, 1f)
-                    : (object)null;
+                    : null;
                 field.SetValue(script, placeholder);
             }
             return script;

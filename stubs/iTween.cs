@@ -198,7 +198,7 @@ public class iTween
         switch (kind)
         {
             case Kind.Value:
-                object sent = rectValue ? (object)new Rect(value[0], value[1], value[2], value[3]) : value[0];
+                object sent = rectValue ? new Rect(value[0], value[1], value[2], value[3]) : value[0];
                 Callback("onupdate", null, sent);
                 return;
             case Kind.Move:
