@@ -20,7 +20,7 @@ static class Juego
 
     public static void Seconds(float seconds)
     {
-        for (int frame = (int)System.Math.Round(seconds * 60); frame > 0; frame--)
+        for (int frame = (int)System.Math.Round(seconds / Host.FrameTime); frame > 0; frame--)
         {
             Host.Step();
         }
@@ -55,7 +55,7 @@ static class Juego
     public static void Touch(float x, float y = 0.5f)
     {
         Put("Jugador", x, y);
-        Seconds(2 / 60f);
+        Seconds(2 * Host.FrameTime);
     }
 
     public static bool Shows(string content)

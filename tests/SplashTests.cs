@@ -74,7 +74,7 @@ public class SplashTests
             }
         }
 
-        Assert.InRange(firstDim / 60f, 3f, 10.5f);
+        Assert.InRange(firstDim * Host.FrameTime, 3f, 10.5f);
         Juego.Seconds(0.4f);
         Assert.Equal(1f, right.intensity);
         Assert.Equal(1f, left.intensity);
